@@ -114,7 +114,11 @@ public class UserControls_ExchangeListUC : BaseUC
             // most recently, so rows must come grouped by segment.
             if (lstExchangeIndices.Contains(Convert.ToInt32(resIndexScripMaster.Rows[i][0])))
             {
-                AddChildTreeViewNodes(resIndexScripMaster.Rows[i][3].ToString(), resIndexScripMaster.Rows[i][1].ToString(), resIndexScripMaster.Rows[i][0].ToString());
+                // Like its first row below, the rows that follow for segment 256 get no node.
+                if (Convert.ToInt32(resIndexScripMaster.Rows[i][0]) != 256)
+                {
+                    AddChildTreeViewNodes(resIndexScripMaster.Rows[i][3].ToString(), resIndexScripMaster.Rows[i][1].ToString(), resIndexScripMaster.Rows[i][0].ToString());
+                }
             }
             else
             {               
@@ -127,8 +131,8 @@ public class UserControls_ExchangeListUC : BaseUC
                 // SetIndexes.
                 string exchange = exchangeList[index];
 
-                // Segment 256 is recorded in lstExchangeIndices but gets no parent node, so rows
-                // that follow for it are added under whichever parent was created before it.
+                // Segment 256 is recorded in lstExchangeIndices but gets no parent node, and none of
+                // its rows is added to the tree.
                 if (lstExchangeIndices[index] != 256)
                 {
                     AddParentTreeViewNodes(CommonMethods.GetExchangeNameFromMappedSegmentId(lstExchangeIndices[index]), resIndexScripMaster.Rows[i][0].ToString());

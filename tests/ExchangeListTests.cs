@@ -24,7 +24,7 @@ public class ExchangeListTests
 
     /// <summary>
     /// start.sh serves Default.aspx, whose tree holds the seed's indices under their exchanges and
-    /// ticks U1's saved choices, their parent and the root.
+    /// ticks U1's saved choices, their parent and the root; no index of segment 256 (NCDEX) shows.
     /// </summary>
     [Fact]
     public void PageShowsSeedTreeWithSavedChoicesTicked()
@@ -66,8 +66,8 @@ public class ExchangeListTests
     [Fact]
     public void SegmentTableMapsBothWays()
     {
-        Assert.Equal(3, CommonMethods.GetMappedMarketSegmentId("BSE"));
-        Assert.Equal("BSE", CommonMethods.GetExchangeNameFromMappedSegmentId(3));
+        Assert.Equal(256, CommonMethods.GetMappedMarketSegmentId("NCDEX"));
+        Assert.Equal("NCDEX", CommonMethods.GetExchangeNameFromMappedSegmentId(256));
         Assert.Equal(0, CommonMethods.GetMappedMarketSegmentId("XYZ"));
     }
 

@@ -13,7 +13,8 @@ namespace FT
         private static readonly Dictionary<int, string> dictSegments = new Dictionary<int, string>
         {
             { 1, "NSE" },
-            { 3, "BSE" }
+            { 3, "BSE" },
+            { 256, "NCDEX" }
         };
 
         #endregion
