@@ -51,17 +51,16 @@ public class UserControls_ExchangeListUC : BaseUC
 
         try
         {
-            strExAllowed = CommonMethods.AllowedExchInst(true, true, true, true, objUser.ExchangesAllowed, (List<string>)null, false, false);
+            strExAllowed = CommonMethods.AllowedExchInst(true, true, true, true, objUser.ExchangesAllowed, null, false, false);
 
-            string[] arr1 = null;
+            string[] arrExchangeInst = null;
             exchangeList = new List<string>();
             string[] strIndicesAllowedOptions = strExAllowed.Split("|".ToCharArray());
             for (int i = 0; i < strIndicesAllowedOptions.Length; i++)
             {
-                arr1 = null;
                 // Only the text before the first ':' is kept as the exchange name.
-                arr1 = strIndicesAllowedOptions[i].Split(SEPERATOR);
-                exchangeList.Add(arr1[0]);
+                arrExchangeInst = strIndicesAllowedOptions[i].Split(SEPERATOR);
+                exchangeList.Add(arrExchangeInst[0]);
             }
 
             DataSet dsIndexScripMaster = GatewayManager.GetIndexScripMaster(SessionManager.GetLoggedinUser.UserInfo.OMConString);
