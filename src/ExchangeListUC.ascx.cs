@@ -187,7 +187,7 @@ public class UserControls_ExchangeListUC : BaseUC
             // The value wraps the token and segment id in "$$" markers. Splitting on the two '$'
             // characters gives an empty first element, so the token sits at index 2 and the
             // segment id at index 4.
-            TreeNode trChild = new System.Web.UI.WebControls.TreeNode(strSecurityDesc, "$$" + strToken + "$$" + strSegmentId + "$$");
+            TreeNode trChild = new TreeNode(strSecurityDesc, "$$" + strToken + "$$" + strSegmentId + "$$");
             tnExchanges.ChildNodes.Add(trChild);
 
             // The saved choices are fetched once for every child node added, so a tree of n
@@ -242,16 +242,16 @@ public class UserControls_ExchangeListUC : BaseUC
     {
         try
         {
-            tnExchanges = new System.Web.UI.WebControls.TreeNode(strParentNode, strMarketSegId);
+            tnExchanges = new TreeNode(strParentNode, strMarketSegId);
             trMain.ChildNodes.Add(tnExchanges);
 
             // The three global indices are attached, with segment id "2", only under the parent
             // for segment 1.
             if (strMarketSegId == "1")
             {
-                AddChildTreeViewNodes("DOW JONES IND AVG".ToString(), 26027.ToString(), "2");
-                AddChildTreeViewNodes("S&P500".ToString(), 26028.ToString(), "2");
-                AddChildTreeViewNodes("FTSE100".ToString(), 26039.ToString(), "2");
+                AddChildTreeViewNodes("DOW JONES IND AVG", "26027", "2");
+                AddChildTreeViewNodes("S&P500", "26028", "2");
+                AddChildTreeViewNodes("FTSE100", "26039", "2");
             }
         }
         catch (Exception ex)
