@@ -69,14 +69,14 @@ public class UserControls_ExchangeListUC : BaseUC
             DataView dvIndexScripMaster = oDataTable.DefaultView;
 
             string strIndCodes = null;
-            int index;
+            int nMarketSegmentId;
 
             foreach (string exchange in exchangeList)
             {
-                index = CommonMethods.GetMappedMarketSegmentId(exchange);
+                nMarketSegmentId = CommonMethods.GetMappedMarketSegmentId(exchange);
                 // Each id is followed by a comma, giving for example "1,2," with a trailing comma
                 // after the last id. The view is then filtered to these segments.
-                strIndCodes = string.Concat(strIndCodes, index, ",");
+                strIndCodes = string.Concat(strIndCodes, nMarketSegmentId, ",");
             }
 
             dvIndexScripMaster.RowFilter = "nMarketSegmentId in (" + strIndCodes + ")";
